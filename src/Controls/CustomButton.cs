@@ -104,13 +104,13 @@ namespace Controls
 		
 		/// <summary>
 		/// The left half is drawn at alpha 235 and the right at 255 with mirrored diagonal
-		/// directions, so the two halves meet as a crease. On odd widths the integer halving leaves
-		/// the last pixel column unfilled. For example, width 95 gives halves of 47 starting at 0
-		/// and 47, which leaves column 94.
+		/// directions, so the two halves meet as a crease. On odd widths the right half takes the
+		/// extra column. For example, width 95 gives a left half of 47 and a right half of 48
+		/// starting at 47, which reaches column 94.
 		/// </summary>
 		public void Draw(Graphics buff)
 		{
-			buff.FillRectangle(new LinearGradientBrush(new Rectangle(ClientSize.Width/2,0,ClientSize.Width/2,ClientSize.Height),Color.FromArgb(255,GradientColorA),Color.FromArgb(255,GradientColorB),LinearGradientMode.BackwardDiagonal),ClientSize.Width/2,0,ClientSize.Width/2,ClientSize.Height);
+			buff.FillRectangle(new LinearGradientBrush(new Rectangle(ClientSize.Width/2,0,ClientSize.Width-ClientSize.Width/2,ClientSize.Height),Color.FromArgb(255,GradientColorA),Color.FromArgb(255,GradientColorB),LinearGradientMode.BackwardDiagonal),ClientSize.Width/2,0,ClientSize.Width-ClientSize.Width/2,ClientSize.Height);
 			buff.FillRectangle(new LinearGradientBrush(new Rectangle(0,0,ClientSize.Width/2,ClientSize.Height),Color.FromArgb(235,GradientColorA),Color.FromArgb(235,GradientColorB),LinearGradientMode.ForwardDiagonal),0,0,ClientSize.Width/2,ClientSize.Height);
 
 			buff.FillRectangle(new LinearGradientBrush(new Rectangle(0,0,ClientSize.Width,ClientSize.Height/2),Color.FromArgb(250,Color.White),Color.FromArgb(70,Color.White),LinearGradientMode.Vertical),0,0,ClientSize.Width,ClientSize.Height/2);
@@ -127,7 +127,7 @@ namespace Controls
 		/// </summary>
 		public void DrawDisabled(Graphics buff)
 		{
-            buff.FillRectangle(new LinearGradientBrush(new Rectangle(ClientSize.Width / 2, 0, ClientSize.Width / 2, ClientSize.Height), Color.FromArgb(255, Color.LightGray), Color.FromArgb(255, Color.Gray), LinearGradientMode.BackwardDiagonal), ClientSize.Width / 2, 0, ClientSize.Width / 2, ClientSize.Height);
+            buff.FillRectangle(new LinearGradientBrush(new Rectangle(ClientSize.Width / 2, 0, ClientSize.Width - ClientSize.Width / 2, ClientSize.Height), Color.FromArgb(255, Color.LightGray), Color.FromArgb(255, Color.Gray), LinearGradientMode.BackwardDiagonal), ClientSize.Width / 2, 0, ClientSize.Width - ClientSize.Width / 2, ClientSize.Height);
             buff.FillRectangle(new LinearGradientBrush(new Rectangle(0, 0, ClientSize.Width / 2, ClientSize.Height), Color.FromArgb(235, Color.LightGray), Color.FromArgb(235, Color.Gray), LinearGradientMode.ForwardDiagonal), 0, 0, ClientSize.Width / 2, ClientSize.Height);
 
             buff.FillRectangle(new LinearGradientBrush(new Rectangle(0, 0, ClientSize.Width, ClientSize.Height / 2), Color.FromArgb(250, Color.White), Color.FromArgb(70, Color.White), LinearGradientMode.Vertical), 0, 0, ClientSize.Width, ClientSize.Height / 2);
@@ -146,7 +146,7 @@ namespace Controls
 		/// </summary>
 		public void DrawClicked(Graphics buff)
 		{
-            buff.FillRectangle(new LinearGradientBrush(new Rectangle(ClientSize.Width / 2, 0, ClientSize.Width / 2, ClientSize.Height), Color.FromArgb(0, 180, 255, 255), Color.FromArgb(150, Color.Linen), LinearGradientMode.BackwardDiagonal), ClientSize.Width / 2, 0, ClientSize.Width / 2, ClientSize.Height);
+            buff.FillRectangle(new LinearGradientBrush(new Rectangle(ClientSize.Width / 2, 0, ClientSize.Width - ClientSize.Width / 2, ClientSize.Height), Color.FromArgb(0, 180, 255, 255), Color.FromArgb(150, Color.Linen), LinearGradientMode.BackwardDiagonal), ClientSize.Width / 2, 0, ClientSize.Width - ClientSize.Width / 2, ClientSize.Height);
             buff.FillRectangle(new LinearGradientBrush(new Rectangle(0, 0, ClientSize.Width / 2, ClientSize.Height), Color.FromArgb(0, 180, 255, 255), Color.FromArgb(150, Color.Linen), LinearGradientMode.ForwardDiagonal), 0, 0, ClientSize.Width / 2, ClientSize.Height);
 
 		}
@@ -275,8 +275,8 @@ namespace Controls
                 if (MouseStateCurrent == MouseState.MousePressed)
 					offset.Offset(-1,-1);
 				
-				int y = Height/2;
-				int x = Width/2;
+				float y = Height/2f;
+				float x = Width/2f;
 				
 				StringFormat sf = new StringFormat();
 				sf.Trimming = StringTrimming.EllipsisWord;

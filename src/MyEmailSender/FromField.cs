@@ -10,7 +10,6 @@ namespace MyEmailSender
     /// <summary>
     /// Dialog that edits a sender account. The caller sets the public fields before showing it, and
     /// reads them back after it closes. CancelClicked tells Cancel apart from a normal close.
-    /// SaveClicked is never set here.
     /// </summary>
     class FromField:Form, Globalization.GlobalizationInterface
     {
@@ -85,6 +84,7 @@ namespace MyEmailSender
                   Password = tPassword.Text;
               }
 
+              SaveClicked = true;
               this.Close();
           }
 
