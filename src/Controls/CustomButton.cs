@@ -95,7 +95,7 @@ namespace Controls
         {
             if (!RememberPress || MouseStateCurrent != MouseState.MousePressed)
             {
-                MouseStateCurrent = MouseState.MouseElsewhere;
+                MouseStateCurrent = ClientRectangle.Contains(e.Location) ? MouseState.MouseOver : MouseState.MouseElsewhere;
                 Invalidate();
             }
         }
@@ -110,14 +110,14 @@ namespace Controls
 		/// </summary>
 		public void Draw(Graphics buff)
 		{
-			buff.FillRectangle(new LinearGradientBrush(new Rectangle(ClientSize.Width/2,0,ClientSize.Width-ClientSize.Width/2,ClientSize.Height),Color.FromArgb(255,GradientColorA),Color.FromArgb(255,GradientColorB),LinearGradientMode.BackwardDiagonal),ClientSize.Width/2,0,ClientSize.Width-ClientSize.Width/2,ClientSize.Height);
-			buff.FillRectangle(new LinearGradientBrush(new Rectangle(0,0,ClientSize.Width/2,ClientSize.Height),Color.FromArgb(235,GradientColorA),Color.FromArgb(235,GradientColorB),LinearGradientMode.ForwardDiagonal),0,0,ClientSize.Width/2,ClientSize.Height);
+			using (Brush brush = new LinearGradientBrush(new Rectangle(ClientSize.Width/2,0,ClientSize.Width-ClientSize.Width/2,ClientSize.Height),Color.FromArgb(255,GradientColorA),Color.FromArgb(255,GradientColorB),LinearGradientMode.BackwardDiagonal)) buff.FillRectangle(brush,ClientSize.Width/2,0,ClientSize.Width-ClientSize.Width/2,ClientSize.Height);
+			using (Brush brush = new LinearGradientBrush(new Rectangle(0,0,ClientSize.Width/2,ClientSize.Height),Color.FromArgb(235,GradientColorA),Color.FromArgb(235,GradientColorB),LinearGradientMode.ForwardDiagonal)) buff.FillRectangle(brush,0,0,ClientSize.Width/2,ClientSize.Height);
 
-			buff.FillRectangle(new LinearGradientBrush(new Rectangle(0,0,ClientSize.Width,ClientSize.Height/2),Color.FromArgb(250,Color.White),Color.FromArgb(70,Color.White),LinearGradientMode.Vertical),0,0,ClientSize.Width,ClientSize.Height/2);
+			using (Brush brush = new LinearGradientBrush(new Rectangle(0,0,ClientSize.Width,ClientSize.Height/2),Color.FromArgb(250,Color.White),Color.FromArgb(70,Color.White),LinearGradientMode.Vertical)) buff.FillRectangle(brush,0,0,ClientSize.Width,ClientSize.Height/2);
 
 			// Width-1 and Height-1 keep the one-pixel border inside the client area, since
 			// DrawRectangle covers one extra pixel on the right and bottom.
-			buff.DrawRectangle(new Pen(Color.FromArgb(100,Color.DarkBlue)),0,0,ClientSize.Width-1,ClientSize.Height-1);
+			using (Pen pen = new Pen(Color.FromArgb(100,Color.DarkBlue))) buff.DrawRectangle(pen,0,0,ClientSize.Width-1,ClientSize.Height-1);
 		}
 
 		
@@ -127,18 +127,18 @@ namespace Controls
 		/// </summary>
 		public void DrawDisabled(Graphics buff)
 		{
-            buff.FillRectangle(new LinearGradientBrush(new Rectangle(ClientSize.Width / 2, 0, ClientSize.Width - ClientSize.Width / 2, ClientSize.Height), Color.FromArgb(255, Color.LightGray), Color.FromArgb(255, Color.Gray), LinearGradientMode.BackwardDiagonal), ClientSize.Width / 2, 0, ClientSize.Width - ClientSize.Width / 2, ClientSize.Height);
-            buff.FillRectangle(new LinearGradientBrush(new Rectangle(0, 0, ClientSize.Width / 2, ClientSize.Height), Color.FromArgb(235, Color.LightGray), Color.FromArgb(235, Color.Gray), LinearGradientMode.ForwardDiagonal), 0, 0, ClientSize.Width / 2, ClientSize.Height);
+            using (Brush brush = new LinearGradientBrush(new Rectangle(ClientSize.Width / 2, 0, ClientSize.Width - ClientSize.Width / 2, ClientSize.Height), Color.FromArgb(255, Color.LightGray), Color.FromArgb(255, Color.Gray), LinearGradientMode.BackwardDiagonal)) buff.FillRectangle(brush, ClientSize.Width / 2, 0, ClientSize.Width - ClientSize.Width / 2, ClientSize.Height);
+            using (Brush brush = new LinearGradientBrush(new Rectangle(0, 0, ClientSize.Width / 2, ClientSize.Height), Color.FromArgb(235, Color.LightGray), Color.FromArgb(235, Color.Gray), LinearGradientMode.ForwardDiagonal)) buff.FillRectangle(brush, 0, 0, ClientSize.Width / 2, ClientSize.Height);
 
-            buff.FillRectangle(new LinearGradientBrush(new Rectangle(0, 0, ClientSize.Width, ClientSize.Height / 2), Color.FromArgb(250, Color.White), Color.FromArgb(70, Color.White), LinearGradientMode.Vertical), 0, 0, ClientSize.Width, ClientSize.Height / 2);
+            using (Brush brush = new LinearGradientBrush(new Rectangle(0, 0, ClientSize.Width, ClientSize.Height / 2), Color.FromArgb(250, Color.White), Color.FromArgb(70, Color.White), LinearGradientMode.Vertical)) buff.FillRectangle(brush, 0, 0, ClientSize.Width, ClientSize.Height / 2);
 
-            buff.DrawRectangle(new Pen(Color.FromArgb(100, Color.DarkBlue)), 0, 0, ClientSize.Width - 1, ClientSize.Height - 1);
+            using (Pen pen = new Pen(Color.FromArgb(100, Color.DarkBlue))) buff.DrawRectangle(pen, 0, 0, ClientSize.Width - 1, ClientSize.Height - 1);
 
         }
 		
 		public void DrawHighlighted(Graphics buff)
 		{
-            buff.FillRectangle(new SolidBrush(Color.FromArgb(50, Color.White)), 0, 0, ClientSize.Width, ClientSize.Height);
+            using (Brush brush = new SolidBrush(Color.FromArgb(50, Color.White))) buff.FillRectangle(brush, 0, 0, ClientSize.Width, ClientSize.Height);
 		}
 		
 		/// <summary>
@@ -146,8 +146,8 @@ namespace Controls
 		/// </summary>
 		public void DrawClicked(Graphics buff)
 		{
-            buff.FillRectangle(new LinearGradientBrush(new Rectangle(ClientSize.Width / 2, 0, ClientSize.Width - ClientSize.Width / 2, ClientSize.Height), Color.FromArgb(0, 180, 255, 255), Color.FromArgb(150, Color.Linen), LinearGradientMode.BackwardDiagonal), ClientSize.Width / 2, 0, ClientSize.Width - ClientSize.Width / 2, ClientSize.Height);
-            buff.FillRectangle(new LinearGradientBrush(new Rectangle(0, 0, ClientSize.Width / 2, ClientSize.Height), Color.FromArgb(0, 180, 255, 255), Color.FromArgb(150, Color.Linen), LinearGradientMode.ForwardDiagonal), 0, 0, ClientSize.Width / 2, ClientSize.Height);
+            using (Brush brush = new LinearGradientBrush(new Rectangle(ClientSize.Width / 2, 0, ClientSize.Width - ClientSize.Width / 2, ClientSize.Height), Color.FromArgb(0, 180, 255, 255), Color.FromArgb(150, Color.Linen), LinearGradientMode.BackwardDiagonal)) buff.FillRectangle(brush, ClientSize.Width / 2, 0, ClientSize.Width - ClientSize.Width / 2, ClientSize.Height);
+            using (Brush brush = new LinearGradientBrush(new Rectangle(0, 0, ClientSize.Width / 2, ClientSize.Height), Color.FromArgb(0, 180, 255, 255), Color.FromArgb(150, Color.Linen), LinearGradientMode.ForwardDiagonal)) buff.FillRectangle(brush, 0, 0, ClientSize.Width / 2, ClientSize.Height);
 
 		}
 		
@@ -175,7 +175,7 @@ namespace Controls
 				if (value != _gradien_color_a)
 				{
 					_gradien_color_a = value;
-					
+					Invalidate();
 				}
 			}
 		}
@@ -190,7 +190,7 @@ namespace Controls
 				if (value != _gradien_color_b)
 				{
 					_gradien_color_b = value;
-					
+					Invalidate();
 				}
 			}
 		}
@@ -293,8 +293,9 @@ namespace Controls
 				
 				// A faint white copy one pixel down and to the right is drawn first, as a soft
 				// highlight behind the ForeColor text.
-				e.Graphics.DrawString(_text,Font,new SolidBrush(Color.FromArgb(50,Color.White)),new RectangleF(new PointF(recf.Location.X + 1,recf.Location.Y + 1),recf.Size),sf);
-				e.Graphics.DrawString(_text,Font,new SolidBrush(ForeColor),recf,sf);
+				using (Brush brush = new SolidBrush(Color.FromArgb(50,Color.White))) e.Graphics.DrawString(_text,Font,brush,new RectangleF(new PointF(recf.Location.X + 1,recf.Location.Y + 1),recf.Size),sf);
+				using (Brush brush = new SolidBrush(ForeColor)) e.Graphics.DrawString(_text,Font,brush,recf,sf);
+				sf.Dispose();
 			}
 
 			Invalidating = false;

@@ -20,7 +20,7 @@ namespace Controls
 
 		protected override void OnPaint(PaintEventArgs e)
 		{
-			e.Graphics.FillRectangle(new LinearGradientBrush(ClientRectangle,GradientColorA,GradientColorB,LinearGradientMode.Vertical),ClientRectangle);
+			using (Brush brush = new LinearGradientBrush(ClientRectangle,GradientColorA,GradientColorB,LinearGradientMode.Vertical)) e.Graphics.FillRectangle(brush,ClientRectangle);
 			base.OnPaint(e);
 		}
 

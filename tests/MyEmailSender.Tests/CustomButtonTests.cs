@@ -39,7 +39,7 @@ namespace MyEmailSender.Tests
             Assert.NotEqual(idle, pressed);
             Assert.NotEqual(hover, pressed);
             Private.Raise(button, "OnMouseUp", Left);
-            Assert.Equal(idle, Body(button));
+            Assert.Equal(hover, Body(button));
         }
 
         [Fact]
